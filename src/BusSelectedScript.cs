@@ -9,8 +9,8 @@ public class BusSelectedScript : MonoBehaviour {
 	}
 	
 	void Start () {
-		// "Vehicle" is stored 1-based, so a saved 1 activates BicycleList[0].
-		Loader=BicycleList[PlayerPrefs.GetInt ("Vehicle")-1];
+		// "SelectedBus" is stored 1-based, so a saved 1 activates BicycleList[0]; bus 1 when none is saved.
+		Loader=BicycleList[PlayerPrefs.GetInt ("SelectedBus",1)-1];
 		Loader.SetActive(true);
 		selectedBus=Loader;
 		
