@@ -60,9 +60,9 @@ public class GameCompleteScript : MonoBehaviour {
 	{
 		Debug.Log ("nextclickesd");
 		yield return new WaitForSeconds(2);
-		// Every Next adds 150 to the saved TotalEarning.
-		totalEarning = PlayerPrefs.GetInt ("TotalEarning")+150;
-		PlayerPrefs.SetInt ("TotalEarning",totalEarning);
+		// Every Next adds 150 to the saved UserCash, the cash the show room spends.
+		totalEarning = PlayerPrefs.GetInt ("UserCash")+150;
+		PlayerPrefs.SetInt ("UserCash",totalEarning);
 		// "totalLevels" defaults to 1. At 10 or more, the main menu is loaded.
 		int index = PlayerPrefs.GetInt("totalLevels",1);
 		int PlayerLevel= PlayerPrefs.GetInt ("CurrentLeve1");
