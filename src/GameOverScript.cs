@@ -16,6 +16,9 @@ public class GameOverScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Time.timeScale =1;
+		GetFuelText();
+		GetDistanceText();
+		GetLevelFailPrice();
 	}
 
 	/// <summary>
