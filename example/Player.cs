@@ -101,9 +101,10 @@ public class Player
 		var argument = Argument (words, 1);
 		var script = Host.scene.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).FirstOrDefault (s =>
 			s.enabled && (name.Length == 1 || s.GetType ().Name == name[0])
-			&& s.GetType ().GetMethod (name[^1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)?.GetParameters ().Length == (argument == null ? 0 : 1));
+			&& s.GetType ().GetMethod (name[^1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)?.GetParameters ().Select (p => p.ParameterType)
+				.SequenceEqual (argument == null ? Type.EmptyTypes : new[] { argument.GetType () }) == true);
 		if (script == null)
-			return "no button here calls " + words[0] + (argument == null ? "" : " with an argument");
+			return "no button here calls " + words[0] + (argument == null ? "" : " with a " + (argument is int ? "number" : "text"));
 		Host.Call (script, name[^1], argument);
 		Host.Frame ();
 		return null;
