@@ -4,6 +4,7 @@ using UnityEngine.UI;
 public class FilHandlerFOrwaterScript : MonoBehaviour {
     public Image progressbar;
     public float progressRatio;
+	bool completeQueued;
 	
 	void Update () {
 		if(progressbar.fillAmount<1 && waterscript.HalaGula)
@@ -14,8 +15,9 @@ public class FilHandlerFOrwaterScript : MonoBehaviour {
 				print ("progress bar filled");
 			}
 			
-		if(progressbar.fillAmount>= 1){
-			// Completion shows 5 seconds after the bar becomes full.
+		if(progressbar.fillAmount>= 1 && !completeQueued){
+			// Completion shows 5 seconds after the bar becomes full, queued once.
+			completeQueued = true;
 			Invoke ("showGameComplete", 5);
 		}
 	}

@@ -10,6 +10,7 @@ public class checkchildren : MonoBehaviour
 
     private int TotalWheat;
     private int noOfWheat;
+    private bool completeQueued;
     // Use this for initialization
     void Start()
     {
@@ -50,8 +51,9 @@ public class checkchildren : MonoBehaviour
         // Example: 40 in total with 12 still enabled gives 28 / 40.
         noOfWheat = TotalWheat - visCount;
         WheatText.text = noOfWheat.ToString() + " / " + TotalWheat.ToString();
-        if (visCount==0)
+        if (visCount==0 && !completeQueued)
         {
+            completeQueued = true;
             Invoke("showGameComplete", 5f);
             FindObjectOfType<CameraButtonScript>().isGameComplete = true;
 

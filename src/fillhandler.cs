@@ -8,6 +8,7 @@ public class fillhandler: MonoBehaviour
     public float progressRatio;
 
     private GaldelorBhaiKiFarmaish airf;
+    private bool completeQueued;
     // Use this for initialization
     void Start () {
         airf = GameObject.FindGameObjectWithTag("Player").GetComponent<GaldelorBhaiKiFarmaish>();
@@ -26,8 +27,9 @@ public class fillhandler: MonoBehaviour
                 progressbar.fillAmount += Time.deltaTime / progressRatio;
                 print("progress bar filled");
             }
-            if (progressbar.fillAmount >= 1)
+            if (progressbar.fillAmount >= 1 && !completeQueued)
             {
+                completeQueued = true;
                 Invoke("showGameComplete", 5f);
 
             }

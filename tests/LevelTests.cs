@@ -178,6 +178,7 @@ public class LevelTests : Play
 		Assert.False (Shown ("GameComplete"));
 		Lines ("wait 0.2");
 		Assert.True (Shown ("GameComplete"));
+		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
 	}
 
 	[Fact]
@@ -226,6 +227,7 @@ public class LevelTests : Play
 		Assert.False (Shown ("GameComplete"));
 		Lines ("wait 1.1");
 		Assert.True (Shown ("GameComplete"));
+		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
 	}
 
 	[Fact]
@@ -241,6 +243,7 @@ public class LevelTests : Play
 		Assert.False (Shown ("GameComplete"));
 		Lines ("wait 1.1");
 		Assert.True (Shown ("GameComplete"));
+		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
 	}
 
 	[Fact]
