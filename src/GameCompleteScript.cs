@@ -72,6 +72,7 @@ public class GameCompleteScript : MonoBehaviour {
 		Debug.Log (PlayerLevel);
 		if (index >= 10) {
 			SceneManager.LoadScene ("MainMenu");
+			yield break;
 		}
 		// A saved "CurrentLeve1" of 1 is stored as 2 and then loads "Level3".
 		PlayerLevel=PlayerLevel+1;

@@ -148,11 +148,11 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void NextOnTheLastLevelGoesToTheMenu ()
+	public void NextWithEveryLevelUnlockedGoesToTheMenu ()
 	{
-		ToLevel (10);
-		var printed = Lines ("enter Target", "Next", "wait 2.1");
-		Assert.Contains ("Error: scene 'Level11' is not in the build", printed);
+		ToLevel (5);
+		PlayerPrefs.SetInt ("totalLevels", 10);
+		Lines ("enter Target", "Next", "wait 2.1");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 	}
 
