@@ -139,8 +139,8 @@ public class ReachedDestinationScript : MonoBehaviour
         Bus.GetComponent<Rigidbody>().isKinematic = false;
         ParkingCamera.SetActive(false);
         MainCamera.SetActive(true);
-        // Clearing the tag stops this trigger from reacting to the bus again.
-        transform.tag = string.Empty;
+        // Untagging marks this stop as used. The trigger checks the bus's tag, not this one.
+        transform.tag = "Untagged";
 
     }
 }
