@@ -10,7 +10,7 @@ public class FrontTireDhoka : MonoBehaviour {
 	void Update () {
 		
 		// rpm/60*360 converts revolutions per minute to degrees per second. For example, 60 rpm
-		// gives 360.
-		transform.Rotate(new Vector3(myWheel.rpm/60*360,0,0));
+		// gives 360, turned over a second's frames by deltaTime.
+		transform.Rotate(new Vector3(myWheel.rpm/60*360,0,0) * Time.deltaTime);
 	}
 }

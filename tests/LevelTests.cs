@@ -326,7 +326,7 @@ public class LevelTests : Play
 		var start = Get ("Windmill").transform.eulerAngles.y;
 		Lines ("speed 60");
 		var wheel = Get ("FrontWheel").GetComponent<WheelCollider> ();
-		Assert.Equal (wheel.rpm / 60 * 360 % 360, Get ("FrontTire").transform.eulerAngles.x, 2);
+		Assert.Equal (wheel.rpm / 60 * 360 * Host.Step, Get ("FrontTire").transform.eulerAngles.x, 2);
 		Lines ("wait 1");
 		Assert.Equal ((start + 30.6f) % 360, Get ("Windmill").transform.eulerAngles.y, 1);
 		Assert.Equal (new Vector3 (0, Get ("Windmill").transform.eulerAngles.y, 0).ToString (), Get ("WindmillPivot").transform.eulerAngles.ToString ());
