@@ -36,6 +36,7 @@ public class GameCompleteScript : MonoBehaviour {
 		// Static flags survive a scene reload, so they are reset here so the level starts fresh.
 		waterparticlescript.destination = false;
 		HalScript.HalaGula = false;
+		waterscript.HalaGula = false;
 		loading.SetActive (true);
 		StartCoroutine (Restartclick());
 	}

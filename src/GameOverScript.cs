@@ -75,6 +75,7 @@ public class GameOverScript : MonoBehaviour {
 		// Static flags survive a scene reload, so they are cleared before restarting.
 		waterparticlescript.destination = false;
 		HalScript.HalaGula = false;
+		waterscript.HalaGula = false;
 		loading.SetActive (true);
 		StartCoroutine (Restartclick());
 	}

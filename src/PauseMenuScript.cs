@@ -80,6 +80,7 @@ public class PauseMenuScript : MonoBehaviour {
 		// reloads.
 		waterparticlescript.destination = false;
 		HalScript.HalaGula = false;
+		waterscript.HalaGula = false;
 		loading.SetActive (true);
 		StartCoroutine (Restartclick());
       

@@ -244,6 +244,8 @@ public class LevelTests : Play
 		Lines ("wait 1.1");
 		Assert.True (Shown ("GameComplete"));
 		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
+		Lines ("GameCompleteScript.Restart", "wait 2.1", "OkButtonClicked", "wait 1");
+		Assert.Equal (0, FillOf ("WaterBar"));
 	}
 
 	[Fact]
