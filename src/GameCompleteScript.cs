@@ -15,6 +15,10 @@ public class GameCompleteScript : MonoBehaviour {
 		UnityAdsHelper.ShowAd();
 		GameObject.Find ("buttonclick").GetComponent<AudioSource> ().Play ();
 		Time.timeScale = 1;
+		// The static flags are reset for the scene that loads next, as in Restart.
+		waterparticlescript.destination = false;
+		HalScript.HalaGula = false;
+		waterscript.HalaGula = false;
 		loading.SetActive (true);
 		StartCoroutine (homeclick());
 	}
@@ -53,6 +57,10 @@ public class GameCompleteScript : MonoBehaviour {
 		AdmobScript.instance.showInterstitial ();
 		GameObject.Find ("buttonclick").GetComponent<AudioSource> ().Play ();
 		Time.timeScale = 1;
+		// The static flags are reset for the scene that loads next, as in Restart.
+		waterparticlescript.destination = false;
+		HalScript.HalaGula = false;
+		waterscript.HalaGula = false;
 		loading.SetActive (true);
 		StartCoroutine (nextclick());
 	}

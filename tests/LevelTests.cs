@@ -121,18 +121,20 @@ public class LevelTests : Play
 	public void GameCompleteUnlocksTheNextLevelAndNextPaysAndMovesOn ()
 	{
 		ToLevel ();
-		Lines ("enter Target");
+		Lines ("enter Water Plough", "enter Target");
 		Assert.True (Shown ("GameComplete"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("totalLevels"));
 		Lines ("Next", "wait 2.1");
 		Assert.Equal ("Level2", Application.loadedLevelName);
+		Assert.False (waterscript.HalaGula);
 		Assert.Equal (150, PlayerPrefs.GetInt ("UserCash"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("CurrentLeve1"));
 		Lines ("OkButtonClicked", "enter Target", "GameCompleteScript.Restart", "wait 2.1");
 		Assert.Equal ("Level2", Application.loadedLevelName);
 		Assert.False (Shown ("GameComplete"));
-		Lines ("OkButtonClicked", "enter Target", "GameCompleteScript.Home", "wait 2.1");
+		Lines ("OkButtonClicked", "enter Water Plough", "enter Target", "GameCompleteScript.Home", "wait 2.1");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
+		Assert.False (waterscript.HalaGula);
 		Assert.Equal (3, PlayerPrefs.GetInt ("totalLevels"));
 	}
 
