@@ -10,6 +10,15 @@ public class LevelTests : Play
 
 	static float FillOf (string name) => Get (name).GetComponent<Image> ().fillAmount;
 
+	/// <summary>The level is not complete yet; after the wait its panel shows, and no second completion is queued.</summary>
+	void CompletesAfter (string wait)
+	{
+		Assert.False (Shown ("GameComplete"));
+		Lines (wait);
+		Assert.True (Shown ("GameComplete"));
+		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
+	}
+
 	[Fact]
 	public void LevelSwitchesOnTheShowRoomsBusAndTypesTheObjective ()
 	{
@@ -177,10 +186,7 @@ public class LevelTests : Play
 		Assert.NotEqual (0, Get ("COM").transform.eulerAngles.y);
 		Assert.True (Get ("Bus1").GetComponent<Rigidbody> ().isKinematic);
 		Lines ("wait 3.9");
-		Assert.False (Shown ("GameComplete"));
-		Lines ("wait 0.2");
-		Assert.True (Shown ("GameComplete"));
-		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
+		CompletesAfter ("wait 0.2");
 	}
 
 	[Fact]
@@ -193,9 +199,7 @@ public class LevelTests : Play
 		Assert.Contains ("cannot", Lines ("enter Trolley Sheaf1"));
 		Lines ("enter Trolley Sheaf2", "enter Trolley Sheaf3", "wait 4.9");
 		Assert.Equal ("3 /3", TextOf ("PickupText"));
-		Assert.False (Shown ("GameComplete"));
-		Lines ("wait 0.2");
-		Assert.True (Shown ("GameComplete"));
+		CompletesAfter ("wait 0.2");
 		Assert.False (Shown ("Controls"));
 	}
 
@@ -226,10 +230,7 @@ public class LevelTests : Play
 		Assert.Equal (0.5, FillOf ("SprayBar"), 1);
 		Lines ("enter SprayArea2", "wait 5", "wait 4");
 		Assert.Equal (1, FillOf ("SprayBar"), 1);
-		Assert.False (Shown ("GameComplete"));
-		Lines ("wait 1.1");
-		Assert.True (Shown ("GameComplete"));
-		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
+		CompletesAfter ("wait 1.1");
 	}
 
 	[Fact]
@@ -242,10 +243,7 @@ public class LevelTests : Play
 		Assert.False (Shown ("Splash"));
 		Assert.Equal (0.5, FillOf ("WaterBar"), 1);
 		Lines ("enter Water Plough", "wait 9");
-		Assert.False (Shown ("GameComplete"));
-		Lines ("wait 1.1");
-		Assert.True (Shown ("GameComplete"));
-		Assert.DoesNotContain (Host.timers, t => t.name == "showGameComplete");
+		CompletesAfter ("wait 1.1");
 		Lines ("GameCompleteScript.Restart", "wait 2.1", "OkButtonClicked", "wait 1");
 		Assert.Equal (0, FillOf ("WaterBar"));
 	}
