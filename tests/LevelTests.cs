@@ -6,8 +6,6 @@ using Xunit;
 
 public class LevelTests : Play
 {
-	static string TextOf (string name) => Get (name).GetComponent<Text> ().text;
-
 	static float FillOf (string name) => Get (name).GetComponent<Image> ().fillAmount;
 
 	/// <summary>The level is not complete yet; after the wait its panel shows, and no second completion is queued.</summary>

@@ -74,16 +74,16 @@ public class MenuTests : Play
 	{
 		Lines ("CountinueButtonClicked", "OkButtonClicked", "ShowRoomButtonClicked", "LeftButtonClicked");
 		var camera = Get ("MainCamera").GetComponent<Animator> ();
-		Assert.Equal ("$ 0", Get ("CashText").GetComponent<Text> ().text);
+		Assert.Equal ("$ 0", TextOf ("CashText"));
 		Assert.True (camera.GetBool ("gotobus2") && !camera.GetBool ("gotobus1"));
 		Assert.True (Shown ("Locked") && Shown ("BuyButton"));
-		Assert.Equal ("$ 300", Get ("BusPriceText").GetComponent<Text> ().text);
+		Assert.Equal ("$ 300", TextOf ("BusPriceText"));
 		Lines ("LeftButtonClicked", "LeftButtonClicked", "LeftButtonClicked");
 		Assert.Equal ("bus1info", Get ("BusInfo").GetComponent<Image> ().sprite.name);
 		Assert.False (Shown ("Locked"));
 		Lines ("rightButtonClicked");
 		Assert.Equal ("bus4info", Get ("BusInfo").GetComponent<Image> ().sprite.name);
-		Assert.Equal ("$ 900", Get ("BusPriceText").GetComponent<Text> ().text);
+		Assert.Equal ("$ 900", TextOf ("BusPriceText"));
 		Assert.Single (new[] { 1, 2, 3, 4 }, bus => camera.GetBool ("gotobus" + bus));
 	}
 
@@ -99,7 +99,7 @@ public class MenuTests : Play
 		for (int level = 1; level <= 2; level++)
 			Lines ("OkButtonClicked", "enter Target", "Next", "wait 2.1");
 		Lines ("pausebuttonclicked", "Home", "wait 2.1", "ShowRoomButtonClicked", "LeftButtonClicked", "BuyButtonClicked", "NoButtonClickedBuyDialog");
-		Assert.Equal ("$ 300", Get ("CashText").GetComponent<Text> ().text);
+		Assert.Equal ("$ 300", TextOf ("CashText"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("Bus2Status"));
 		Lines ("BuyButtonClicked", "YesButtonClickedBuyDialog");
 		Assert.Equal (0, PlayerPrefs.GetInt ("UserCash"));
@@ -161,7 +161,7 @@ public class MenuTests : Play
 	public void PickersShowOneObjectPaintTwiceAndCopyTheName ()
 	{
 		Lines ("CountinueButtonClicked", "type Name Ali", "InputFieldTestScript.OkButtonClicked");
-		Assert.Equal ("Ali", Get ("Label").GetComponent<Text> ().text);
+		Assert.Equal ("Ali", TextOf ("Label"));
 		Lines ("LogoScreenScrip.OkButtonClicked", "ShowRoomButtonClicked", "SelectPreviousObject");
 		Assert.True (Shown ("Trolley3"));
 		Lines ("SelectNextObject", "SelectNextObject");

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -51,4 +52,6 @@ public abstract class Play
 	protected static GameObject Get (string name) => Host.scene.First (o => o.name == name);
 
 	protected static bool Shown (string name) => Get (name).activeInHierarchy;
+
+	protected static string TextOf (string name) => Get (name).GetComponent<Text> ().text;
 }
