@@ -44,9 +44,9 @@ public class HalScript : MonoBehaviour
     {
         var trailScripts = FindObjectsOfType<TrailCreator>();
 
-        foreach (TrailCreator i in trailScripts)
+        foreach (TrailCreator trail in trailScripts)
         {
-            i.GenerateTrail();
+            trail.GenerateTrail();
         }
     }
 
@@ -54,9 +54,9 @@ public class HalScript : MonoBehaviour
     {
         var trailScripts = FindObjectsOfType<TrailCreator>();
 
-        foreach (TrailCreator i in trailScripts)
+        foreach (TrailCreator trail in trailScripts)
         {
-            i.DetachTrail();
+            trail.DetachTrail();
         }
     }
 

@@ -11,7 +11,7 @@ public class LevelSelectionScript : MonoBehaviour {
     public int totalLevels;
     private int unlockLevelNum;
     public GameObject lockeddialoge;
-    private int Level_;
+    private int selectedLevel;
 	// Use this for initialization
 	void Start () {
 
@@ -80,7 +80,7 @@ public class LevelSelectionScript : MonoBehaviour {
         Debug.Log(level);
         if (totalLevels > level)
         {
-            Level_ = level;
+            selectedLevel = level;
 
             GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
             
@@ -106,8 +106,8 @@ public class LevelSelectionScript : MonoBehaviour {
 
      void LoadRequiredLevel()
      {
-         // Level_ 0 loads "Level1".
-         Application.LoadLevel("Level" + (Level_ + 1));
+         // selectedLevel 0 loads "Level1".
+         Application.LoadLevel("Level" + (selectedLevel + 1));
      }
 
 

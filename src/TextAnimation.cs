@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI ;
 public class TextAnimation : MonoBehaviour {
 	public string objectiveText ; 
-	private string arr ;
+	private string shownText ;
 	// Use this for initialization
 	void Start () {
 		StartCoroutine(  TextAnim());
@@ -13,8 +13,8 @@ public class TextAnimation : MonoBehaviour {
 		for(int i = 0; i < objectiveText.Length; i++) 
 		{
 			// Adds one character every 0.1 s, so a 20-character objective takes about two seconds.
-			arr += objectiveText[i];
-			GetComponent<Text>().text = arr;
+			shownText += objectiveText[i];
+			GetComponent<Text>().text = shownText;
 			yield return new  WaitForSeconds(0.1f);
 		}
 	}

@@ -7,18 +7,18 @@ public class fillhandler: MonoBehaviour
 
     public float progressRatio;
 
-    private GaldelorBhaiKiFarmaish airf;
+    private GaldelorBhaiKiFarmaish player;
     private bool completeQueued;
     // Use this for initialization
     void Start () {
-        airf = GameObject.FindGameObjectWithTag("Player").GetComponent<GaldelorBhaiKiFarmaish>();
+        player = GameObject.FindGameObjectWithTag("Player").GetComponent<GaldelorBhaiKiFarmaish>();
 
     }
 	
 	// Update is called once per frame
 	void Update () {
         // Progress is made only above speed 8, so a slow or stopped car adds nothing.
-        if(airf.GetComponent<RCC_CarControllerV3>().speed > 8) // car is moving
+        if(player.GetComponent<RCC_CarControllerV3>().speed > 8) // car is moving
         {
             // Progress fills only while the static spray flag is set. progressRatio is the seconds
             // needed to fill an empty bar.
