@@ -102,13 +102,13 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	private void BusStatus(int busNumber){
 		if(busNumber!=1){
 			// "BusNStatus" of 1 means owned. A 0 or unset key means locked and shows the price.
-			int Locked1 = PlayerPrefs.GetInt("Bus"+busNumber+"Status");
+			int status = PlayerPrefs.GetInt("Bus"+busNumber+"Status");
 			
-			if(Locked1==0){
+			if(status==0){
 				Locked.SetActive(true);
 				BuyButton.SetActive(true);
 				BusPriceText.text = "$ "+busPrices[busNumber-2];
-			}else if(Locked1==1){
+			}else if(status==1){
 				Locked.SetActive(false);
 				BuyButton.SetActive(false);
 				BusPriceText.text = string.Empty;
@@ -175,9 +175,9 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	}
 	
 	public void SelectButtonClicked(){
-		int Locked1 = PlayerPrefs.GetInt("Bus"+currentBus+"Status");
+		int status = PlayerPrefs.GetInt("Bus"+currentBus+"Status");
 		// Bus 1 can be selected without ever being bought.
-		if(Locked1==1 || currentBus == 1){
+		if(status==1 || currentBus == 1){
 			PlayerPrefs.SetInt ("SelectedBus",currentBus);
 			Application.LoadLevel("MainMenu");
 		}else{

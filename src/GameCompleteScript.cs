@@ -73,13 +73,13 @@ public class GameCompleteScript : MonoBehaviour {
 		totalEarning = PlayerPrefs.GetInt ("UserCash")+150;
 		PlayerPrefs.SetInt ("UserCash",totalEarning);
 		// "totalLevels" defaults to 1. At 10 or more, the main menu is loaded.
-		int index = PlayerPrefs.GetInt("totalLevels",1);
+		int totalLevels = PlayerPrefs.GetInt("totalLevels",1);
 		int PlayerLevel= PlayerPrefs.GetInt ("CurrentLeve1");
 		PlayerLevel=PlayerLevel+1;
-		print ("total Levels Unlocked : " + index + " Currnet Level : " + PlayerLevel);
+		print ("total Levels Unlocked : " + totalLevels + " Currnet Level : " + PlayerLevel);
 		PlayerPrefs.SetInt ("CurrentLeve1",PlayerLevel);
 		Debug.Log (PlayerLevel);
-		if (index >= 10) {
+		if (totalLevels >= 10) {
 			SceneManager.LoadScene ("MainMenu");
 			yield break;
 		}

@@ -26,8 +26,8 @@ public class GameOverScript : MonoBehaviour {
 	/// by GetFuelText, so call order decides whether this run's litres are included.
 	/// </summary>
 	void GetDistanceText(){
-		int distance = PlayerPrefs.GetInt("FuelUsed");
-		int actualDist = distance*20;
+		int fuelUsed = PlayerPrefs.GetInt("FuelUsed");
+		int actualDist = fuelUsed*20;
 		distanceText.text = actualDist +" Km";
 		
 		int distanceCoveredPrefs = PlayerPrefs.GetInt("DistanceCoverd");

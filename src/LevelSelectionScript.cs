@@ -44,9 +44,9 @@ public class LevelSelectionScript : MonoBehaviour {
     /// </summary>
     private void unlockLevels(int num)
     {
-        for( int childIndex = 0; childIndex<num; childIndex++)
+        for( int buttonIndex = 0; buttonIndex<num; buttonIndex++)
         
-          levelButton[childIndex].transform.GetChild(0).gameObject.SetActive(false);  
+          levelButton[buttonIndex].transform.GetChild(0).gameObject.SetActive(false);  
        
 
     }

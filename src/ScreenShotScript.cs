@@ -3,12 +3,12 @@ using UnityEngine;
 public class ScreenShotScript : MonoBehaviour
 {
     public int resolutionX = 2;
-    private int imageName;
+    private int imageNumber;
     // Use this for initialization
     void Start()
     {
         // The counter is kept in PlayerPrefs so new shots don't overwrite earlier files.
-        imageName = PlayerPrefs.GetInt("ImageName");
+        imageNumber = PlayerPrefs.GetInt("ImageName");
     }
 
     // Update is called once per frame
@@ -17,11 +17,11 @@ public class ScreenShotScript : MonoBehaviour
 	    
         if (Input.GetKeyDown(KeyCode.F))
         {
-            imageName++;
-        	PlayerPrefs.SetInt("ImageName", imageName);
+            imageNumber++;
+        	PlayerPrefs.SetInt("ImageName", imageNumber);
             print("meknvlkefnvldknv");
             // The second argument multiplies the resolution, so 2 saves at twice the screen size.
-            Application.CaptureScreenshot("Image" + imageName + ".png",resolutionX);
+            Application.CaptureScreenshot("Image" + imageNumber + ".png",resolutionX);
         
         }
     
