@@ -38,13 +38,12 @@ public class GameOverScript : MonoBehaviour {
 	
 	void GetFuelText(){
 		// The integer Random.Range excludes the maximum, so this yields 1 to 19 litres.
-		int fuelTbu = Random.Range(1,20);
-		int fuelActual = fuelTbu;
-		fuelText.text = fuelTbu +" Ltr";
+		int fuel = Random.Range(1,20);
+		fuelText.text = fuel +" Ltr";
 		
 		int FuelPrefs = PlayerPrefs.GetInt("FuelUsed");
 		// Fuel used keeps adding up across runs rather than resetting each level.
-		FuelPrefs = FuelPrefs+fuelActual;
+		FuelPrefs = FuelPrefs+fuel;
 		PlayerPrefs.SetInt("FuelUsed",FuelPrefs);
 	}
 
